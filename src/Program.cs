@@ -12,7 +12,7 @@ namespace DrasaRo
         public static extern void SetForegroundWindow(IntPtr hwnd);
         [DllImport("User32.dll")]
         private static extern bool ShowWindowAsync(IntPtr hWnd, int cmdShow);
-        private const int WS_SHOWNORMAL = 3;
+        private const int WS_SHOWNORMAL = 1;
         /// <summary>
         /// 应用程序的主入口点。
         /// </summary>
@@ -42,7 +42,7 @@ namespace DrasaRo
             {
                 if (process.Id != currentProcess.Id)
                 {
-                    // Restore (show command 3) before focusing, so a minimized window comes back
+                    // Restore (show command 1) before focusing, so a minimized window comes back
                     // at normal size instead of taking focus while still minimized.
                     ShowWindowAsync(process.MainWindowHandle, WS_SHOWNORMAL);
                     SetForegroundWindow(process.MainWindowHandle);
