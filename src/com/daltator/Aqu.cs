@@ -79,7 +79,7 @@ namespace DrasaRo.com.daltator
         }
 
         /// <summary>
-        /// True only if the fixed address and then the domain each answer within 1200 ms. The
+        /// True only if Config.pingAddress and then the domain each answer within 1200 ms. The
         /// domain is never pinged when the first ping fails.
         /// </summary>
         public static bool isOnline(string domain)
@@ -88,7 +88,7 @@ namespace DrasaRo.com.daltator
             byte[] buffer = new byte[50];
             PingOptions pOp = new PingOptions();
             Ping ping = new Ping();
-            IPAddress tl = IPAddress.Parse("114.114.114.114");
+            IPAddress tl = IPAddress.Parse(Config.pingAddress);
             PingReply result = ping.Send(tl, timeout, buffer, pOp);
             if (result.Status == IPStatus.Success)
             {
@@ -115,7 +115,7 @@ namespace DrasaRo.com.daltator
             byte[] buffer = new byte[50];
             PingOptions pOp = new PingOptions();
             Ping ping = new Ping();
-            IPAddress tl = IPAddress.Parse("114.114.114.114");
+            IPAddress tl = IPAddress.Parse(Config.pingAddress);
             PingReply result = ping.Send(tl, timeout, buffer, pOp);
             if (result.Status == IPStatus.Success)
             {
