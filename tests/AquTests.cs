@@ -38,7 +38,7 @@ namespace DrasaRo.Tests
         }
 
         [Fact]
-        public async Task GetBytesForWebUrlReturnsTheBody()
+        public async Task GetBytesForWebUrlReturnsTheBodyWithAndWithoutContentLength()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -52,11 +52,19 @@ namespace DrasaRo.Tests
                 listener.Start();
                 Task serve = Task.Run(() =>
                 {
-                    HttpListenerContext context = listener.GetContext();
-                    context.Response.ContentLength64 = body.Length;
-                    context.Response.OutputStream.Write(body, 0, body.Length);
-                    context.Response.Close();
+                    foreach (bool chunked in new[] { false, true })
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        if (chunked)
+                            context.Response.SendChunked = true;
+                        else
+                            context.Response.ContentLength64 = body.Length;
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
                 });
+                Assert.Equal(body, Aqu.getBytesForWebUrl(url));
+                // Chunked, so there is no Content-Length.
                 Assert.Equal(body, Aqu.getBytesForWebUrl(url));
                 await serve;
             }

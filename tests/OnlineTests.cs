@@ -11,6 +11,7 @@ namespace DrasaRo.Tests
             Config.pingAddress = "127.0.0.1";
             Assert.True(Aqu.isOnline());
             Assert.True(Aqu.isOnline("localhost"));
+            Assert.False(Aqu.isOnline("no-such-host.invalid"));
         }
     }
 }

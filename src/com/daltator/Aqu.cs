@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.NetworkInformation;
+using System.Net.Sockets;
 using System.Text;
 
 namespace DrasaRo.com.daltator
@@ -58,53 +59,73 @@ namespace DrasaRo.com.daltator
         }
         /// <summary>
         /// The buffer is sized from Content-Length. If the stream ends early, the loop stops and
-        /// the unread tail stays zero.
+        /// the unread tail stays zero. Without Content-Length (a chunked reply), the body is read
+        /// to its end. The response is closed either way, also when reading throws.
         /// </summary>
         public static byte[] getBytesForWebUrl(string url)
         {
-            WebResponse response = HttpWebRequest.Create(url).GetResponse();
-            Stream datastream = response.GetResponseStream();
-            long length = response.ContentLength;
-            byte[] bytes = new byte[length];
-            int read = 0;
-            while (read < length)
+            using (WebResponse response = HttpWebRequest.Create(url).GetResponse())
             {
-                int count = datastream.Read(bytes, read, (int)length - read);
-                if (count <= 0) break;
-                read += count;
+                Stream datastream = response.GetResponseStream();
+                long length = response.ContentLength;
+                if (length < 0)
+                {
+                    MemoryStream body = new MemoryStream();
+                    CopyStream(datastream, body);
+                    return body.ToArray();
+                }
+                byte[] bytes = new byte[length];
+                int read = 0;
+                while (read < length)
+                {
+                    int count = datastream.Read(bytes, read, (int)length - read);
+                    if (count <= 0) break;
+                    read += count;
+                }
+                datastream.Close();
+                datastream.Dispose();
+                return bytes;
             }
-            datastream.Close();
-            datastream.Dispose();
-            return bytes;
         }
 
         /// <summary>
         /// True only if Config.pingAddress and then the domain each answer within 1200 ms. The
-        /// domain is never pinged when the first ping fails.
+        /// domain is never pinged when the first ping fails, and a domain that cannot be resolved
+        /// counts as not answering.
         /// </summary>
         public static bool isOnline(string domain)
         {
             int timeout = 1200;
             byte[] buffer = new byte[50];
             PingOptions pOp = new PingOptions();
-            Ping ping = new Ping();
-            IPAddress tl = IPAddress.Parse(Config.pingAddress);
-            PingReply result = ping.Send(tl, timeout, buffer, pOp);
-            if (result.Status == IPStatus.Success)
+            using (Ping ping = new Ping())
             {
-                result = ping.Send(domain, timeout, buffer, pOp);
+                IPAddress tl = IPAddress.Parse(Config.pingAddress);
+                PingReply result = ping.Send(tl, timeout, buffer, pOp);
                 if (result.Status == IPStatus.Success)
                 {
-                    return true;
+                    try
+                    {
+                        result = ping.Send(domain, timeout, buffer, pOp);
+                    }
+                    // .NET Framework wraps a failed name lookup in a PingException, Mono does not.
+                    catch (Exception e) when (e is PingException || e is SocketException)
+                    {
+                        return false;
+                    }
+                    if (result.Status == IPStatus.Success)
+                    {
+                        return true;
+                    }
+                    else
+                    {
+                        return false;
+                    }
                 }
                 else
                 {
                     return false;
                 }
-            }
-            else
-            {
-                return false;
             }
 
         }
@@ -114,16 +135,18 @@ namespace DrasaRo.com.daltator
             int timeout = 1200;
             byte[] buffer = new byte[50];
             PingOptions pOp = new PingOptions();
-            Ping ping = new Ping();
-            IPAddress tl = IPAddress.Parse(Config.pingAddress);
-            PingReply result = ping.Send(tl, timeout, buffer, pOp);
-            if (result.Status == IPStatus.Success)
+            using (Ping ping = new Ping())
             {
-                return true;
-            }
-            else
-            {
-                return false;
+                IPAddress tl = IPAddress.Parse(Config.pingAddress);
+                PingReply result = ping.Send(tl, timeout, buffer, pOp);
+                if (result.Status == IPStatus.Success)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
 
         }
