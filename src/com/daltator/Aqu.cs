@@ -19,8 +19,7 @@ namespace DrasaRo.com.daltator
             byte[] ByStr = System.Text.Encoding.Default.GetBytes(str);
             System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
             byte[] Hashval = md5.ComputeHash(ByStr);
-            string str3 = BitConverter.ToString(Hashval);
-            return str3.Replace("-", "");
+            return BitConverter.ToString(Hashval).Replace("-", "");
         }
 
         /// <summary>
