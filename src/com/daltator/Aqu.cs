@@ -53,7 +53,7 @@ namespace DrasaRo.com.daltator
         {
             byte[] buffer = new byte[4096];
             int l;
-            while ((l = instream.Read(buffer, 0, 4096)) > 0)
+            while ((l = instream.Read(buffer, 0, buffer.Length)) > 0)
                 outstream.Write(buffer, 0, l);
         }
         /// <summary>
