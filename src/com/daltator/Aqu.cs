@@ -99,8 +99,8 @@ namespace DrasaRo.com.daltator
             PingOptions pOp = new PingOptions();
             using (Ping ping = new Ping())
             {
-                IPAddress tl = IPAddress.Parse(Config.pingAddress);
-                PingReply result = ping.Send(tl, timeout, buffer, pOp);
+                IPAddress address = IPAddress.Parse(Config.pingAddress);
+                PingReply result = ping.Send(address, timeout, buffer, pOp);
                 if (result.Status == IPStatus.Success)
                 {
                     try
@@ -136,8 +136,8 @@ namespace DrasaRo.com.daltator
             PingOptions pOp = new PingOptions();
             using (Ping ping = new Ping())
             {
-                IPAddress tl = IPAddress.Parse(Config.pingAddress);
-                PingReply result = ping.Send(tl, timeout, buffer, pOp);
+                IPAddress address = IPAddress.Parse(Config.pingAddress);
+                PingReply result = ping.Send(address, timeout, buffer, pOp);
                 if (result.Status == IPStatus.Success)
                 {
                     return true;
