@@ -12,7 +12,7 @@ namespace DrasaRo
         public static extern void SetForegroundWindow(IntPtr hwnd);
         [DllImport("User32.dll")]
         private static extern bool ShowWindowAsync(IntPtr hWnd, int cmdShow);
-        private const int WS_SHOWNORMAL = 1;
+        private const int SW_SHOWNORMAL = 1;
         /// <summary>
         /// 应用程序的主入口点。
         /// </summary>
@@ -44,7 +44,7 @@ namespace DrasaRo
                 {
                     // Restore (show command 1) before focusing, so a minimized window comes back
                     // at normal size instead of taking focus while still minimized.
-                    ShowWindowAsync(process.MainWindowHandle, WS_SHOWNORMAL);
+                    ShowWindowAsync(process.MainWindowHandle, SW_SHOWNORMAL);
                     SetForegroundWindow(process.MainWindowHandle);
                     return true;
                 }
